@@ -34,8 +34,8 @@ public class GUIAdjust : MonoBehaviour
 		if (!(baseH > 0))
 			baseH = defaultH;
 
-		aspectX = (float)Screen.width / baseW;
-		aspectY = (float)Screen.height / baseH;
+		aspectX = Screen.width / baseW;
+		aspectY = Screen.height / baseH;
 
 		// Scale by the larger axis ratio so the UI covers both dimensions. Example: 1920x1080
 		// against 1024x768 gives max(1.875, 1.406) = 1.875.
